@@ -18,11 +18,14 @@ namespace MainFormWithIterface
 
   public static class Config
   {
-    // Profiles come from families.json beside the assembly.
+    // Profiles come from families.json beside the assembly, read once rather than at every station.
+    static readonly Dictionary<string, Dictionary<string, double>> families =
+      JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, double>>>(
+        File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "families.json")));
+
     public static Family config(this IDrawMethod drawMethod, string 族名)
     {
-      var json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "families.json"));
-      return new Family { d = JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, double>>>(json)[族名] };
+      return new Family { d = families[族名] };
     }
   }
 }

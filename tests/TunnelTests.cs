@@ -18,9 +18,9 @@ public class TunnelTests
     this.action(this.s, Station(20), ids);
     var outer = CCreateObject.Table[ids[0]].points;
     var inner = CCreateObject.Table[ids[1]].points;
-    // Turned by 90 degrees, the section's width lies along y.
     Assert.Equal(12.2, inner.Max(p => p.z), 1);
     Assert.Equal(inner.Min(p => p.z) - 0.45, outer.Min(p => p.z), 6);
+    // Turned by 90 degrees, the section's width lies along y.
     foreach (var p in new[] { outer, inner })
     {
       Assert.Equal(10, (p.Min(n => n.x) + p.Max(n => n.x)) / 2, 6);
