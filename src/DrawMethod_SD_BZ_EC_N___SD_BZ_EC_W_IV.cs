@@ -78,7 +78,7 @@ namespace DrawMethod_Tunnel
       }
 
 
-      for (var rad = 0.5 * A10; rad <= 0.5 * A10 + rad3; rad += step / r2)
+      for (var rad = 0.5 * A10; rad <= 0.5 * A10 + rad3; rad += step / r3)
       {
         下平面.Add(new Point(-(echd + r3) * Math.Sin(rad) - x1, 0, -(echd + r3) * Math.Cos(rad) + y1));
         上平面.Add(new Point(-r3 * Math.Sin(rad) - x1, 0, -r3 * Math.Cos(rad) + y1));
