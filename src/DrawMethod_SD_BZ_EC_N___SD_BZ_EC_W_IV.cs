@@ -43,7 +43,7 @@ namespace DrawMethod_Tunnel
       // The bottom arc r4 takes whatever angle is left of the full turn after the crown arc rad1
       // and the two side arcs on each side; only half of it is drawn because each half-outline is
       // mirrored later.
-      var A10 = 2 * Math.PI - rad1 - 2 * rad2 - 2 * rad3;
+      var rad4 = 2 * Math.PI - rad1 - 2 * rad2 - 2 * rad3;
 
       var x = Math.Sin(0.5 * rad1) * (r1 - r2) + O1x;
       var y = Math.Cos(0.5 * rad1) * (r1 - r2) + O1y;
@@ -69,7 +69,7 @@ namespace DrawMethod_Tunnel
       var 上平面1 = new List<Point>();
       // Stepping by step / r4 radians spaces the points about step apart along the arc, and the
       // end angle gets a point only if it is hit exactly. A step of zero never ends the loop.
-      for (var rad = 0.0; rad <= 0.5 * A10; rad += step / r4)
+      for (var rad = 0.0; rad <= 0.5 * rad4; rad += step / r4)
       {
         // The outer outline is offset outward from the inner one by echd along the same radius.
         // Points lie in the x-z plane with y always 0.
@@ -78,19 +78,19 @@ namespace DrawMethod_Tunnel
       }
 
 
-      for (var rad = 0.5 * A10; rad <= 0.5 * A10 + rad3; rad += step / r3)
+      for (var rad = 0.5 * rad4; rad <= 0.5 * rad4 + rad3; rad += step / r3)
       {
         下平面.Add(new Point(-(echd + r3) * Math.Sin(rad) - x1, 0, -(echd + r3) * Math.Cos(rad) + y1));
         上平面.Add(new Point(-r3 * Math.Sin(rad) - x1, 0, -r3 * Math.Cos(rad) + y1));
       }
 
-      for (var rad = 0.5 * A10 + rad3; rad <= 0.5 * A10 + rad3 + rad2; rad += step / r2)
+      for (var rad = 0.5 * rad4 + rad3; rad <= 0.5 * rad4 + rad3 + rad2; rad += step / r2)
       {
         下平面.Add(new Point(-(echd + r2) * Math.Sin(rad) - x, 0, -(echd + r2) * Math.Cos(rad) + y));
         上平面.Add(new Point(-r2 * Math.Sin(rad) - x, 0, -r2 * Math.Cos(rad) + y));
       }
 
-      for (var rad = 0.5 * A10 + rad3 + rad2; rad <= 0.5 * A10 + rad3 + rad2 + 0.5 * rad1; rad += step / r1)
+      for (var rad = 0.5 * rad4 + rad3 + rad2; rad <= 0.5 * rad4 + rad3 + rad2 + 0.5 * rad1; rad += step / r1)
       {
         下平面.Add(new Point(-(echd + r1) * Math.Sin(rad) - O1x, 0, -(echd + r1) * Math.Cos(rad) + O1y));
         上平面.Add(new Point(-r1 * Math.Sin(rad) - O1x, 0, -r1 * Math.Cos(rad) + O1y));
