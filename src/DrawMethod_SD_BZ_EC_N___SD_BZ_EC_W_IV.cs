@@ -54,7 +54,7 @@ namespace DrawMethod_Tunnel
       var x2 = 참조.d["O4x"];
       // The bottom arc centre height is built from y1, while its x offset x2 comes straight from
       // the profile.
-      var x3 = Math.Cos(0.5 * rad1 + rad2 + rad3) * (r3 - r4) + y1;
+      var y2 = Math.Cos(0.5 * rad1 + rad2 + rad3) * (r3 - r4) + y1;
 
       var echd = 참조.d["echd"];
       var step = 참조.d["step"];
@@ -73,8 +73,8 @@ namespace DrawMethod_Tunnel
       {
         // The outer outline is offset outward from the inner one by echd along the same radius.
         // Points lie in the x-z plane with y always 0.
-        下平面.Add(new Point(-(echd + r4) * Math.Sin(rad) - x2, 0, -(echd + r4) * Math.Cos(rad) + x3));
-        上平面.Add(new Point(-r4 * Math.Sin(rad) - x2, 0, -r4 * Math.Cos(rad) + x3));
+        下平面.Add(new Point(-(echd + r4) * Math.Sin(rad) - x2, 0, -(echd + r4) * Math.Cos(rad) + y2));
+        上平面.Add(new Point(-r4 * Math.Sin(rad) - x2, 0, -r4 * Math.Cos(rad) + y2));
       }
 
 
