@@ -65,8 +65,6 @@ namespace DrawMethod_Tunnel
       var 北偏角 = d["北偏角"];
       var 下平面 = new List<Point>();
       var 上平面 = new List<Point>();
-      var 下平面1 = new List<Point>();
-      var 上平面1 = new List<Point>();
       // Stepping by step / r4 radians spaces the points about step apart along the arc, and the
       // end angle gets a point only if it is hit exactly. A step of zero never ends the loop.
       for (var rad = 0.0; rad <= 0.5 * rad4; rad += step / r4)
@@ -98,11 +96,9 @@ namespace DrawMethod_Tunnel
 
       // Mirroring x and reversing the order keeps the points running in one direction around the
       // closed outline.
-      下平面1 = 下平面.Select(n => new Point(-n.x, n.y, n.z)).Reverse().ToList();
-      下平面.AddRange(下平面1);
+      下平面.AddRange(下平面.Select(n => new Point(-n.x, n.y, n.z)).Reverse().ToList());
 
-      上平面1 = 上平面.Select(n => new Point(-n.x, n.y, n.z)).Reverse().ToList();
-      上平面.AddRange(上平面1);
+      上平面.AddRange(上平面.Select(n => new Point(-n.x, n.y, n.z)).Reverse().ToList());
 
       var id1 = CCreateObject.CreatePline(
               ref 下平面.ToArray()[0],
